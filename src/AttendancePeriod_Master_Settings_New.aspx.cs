@@ -49,12 +49,12 @@ public class AttendancePeriod_Master_Settings_New : System.Web.UI.Page
         BindDepartments();
     }
 
-    protected void rbCourse_SelectedIndexChanged(object sender, EventArgs e)
+    protected void rblCourse_SelectedIndexChanged(object sender, EventArgs e)
     {
         BindDepartments();
     }
 
-    protected void ddlBatch__SelectedIndexChanged(object sender, EventArgs e)
+    protected void ddlBatch_SelectedIndexChanged(object sender, EventArgs e)
     {
         BindDepartments();
     }

@@ -88,7 +88,7 @@ namespace ASP {
             SetBookAntiqua(rblCourse.Font);
             rblCourse.AutoPostBack = true;
             rblCourse.RepeatDirection = RepeatDirection.Horizontal;
-            rblCourse.SelectedIndexChanged += rbCourse_SelectedIndexChanged;
+            rblCourse.SelectedIndexChanged += rblCourse_SelectedIndexChanged;
             return rblCourse;
         }
 
@@ -107,7 +107,7 @@ namespace ASP {
             ddlBatch.ID = "ddlBatch";
             SetBookAntiqua(ddlBatch.Font);
             ddlBatch.AutoPostBack = true;
-            ddlBatch.SelectedIndexChanged += ddlBatch__SelectedIndexChanged;
+            ddlBatch.SelectedIndexChanged += ddlBatch_SelectedIndexChanged;
             return ddlBatch;
         }
 
