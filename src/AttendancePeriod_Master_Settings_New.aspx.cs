@@ -102,7 +102,7 @@ public class AttendancePeriod_Master_Settings_New : System.Web.UI.Page
         }
     }
 
-    protected void FpDeptment_UpdateCommand(object sender, SpreadCommandEventArgs e)
+    protected void FpDeptment_ButtonCommand(object sender, SpreadCommandEventArgs e)
     {
         var cell = (Point)e.CommandArgument;
         if (cell.X != 0)

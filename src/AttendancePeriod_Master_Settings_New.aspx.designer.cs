@@ -155,7 +155,7 @@ namespace ASP {
             FpDeptment.CssClass = "spreadborder";
             FpDeptment.ShowHeaderSelection = false;
             FpDeptment.Sheets.Add(new SheetView { SheetName = "Sheet1" });
-            FpDeptment.ButtonCommand += new SpreadCommandEventHandler(FpDeptment_UpdateCommand);
+            FpDeptment.ButtonCommand += FpDeptment_ButtonCommand;
             return FpDeptment;
         }
 
