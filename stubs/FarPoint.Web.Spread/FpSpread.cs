@@ -121,7 +121,7 @@ namespace FarPoint.Web.Spread
                     if (cell.CellType == null)
                         writer.Write(HttpUtility.HtmlEncode(cell.Text));
                     else
-                        writer.Write("<input type=\"checkbox\" name=\"" + UniqueID + "$" + row + "," + column + "\""
+                        writer.Write("<input type=\"checkbox\" name=\"" + CheckBoxName(row, column) + "\""
                             + (true.Equals(cell.Value) ? " checked=\"checked\"" : "")
                             + (cell.CellType.AutoPostBack ? " onclick=\"" + Page.ClientScript.GetPostBackEventReference(this, row + "," + column) + "\"" : "")
                             + " />");
@@ -131,13 +131,18 @@ namespace FarPoint.Web.Spread
             }
         }
 
+        string CheckBoxName(int row, int column)
+        {
+            return UniqueID + "$" + row + "," + column;
+        }
+
         public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
             SheetView sheet = Sheets[0];
             for (int row = 0; row < sheet.RowCount; row++)
                 for (int column = 0; column < sheet.ColumnCount; column++)
                     if (sheet.Cells[row, column].CellType != null)
-                        sheet.Cells[row, column].Value = postCollection[UniqueID + "$" + row + "," + column] != null;
+                        sheet.Cells[row, column].Value = postCollection[CheckBoxName(row, column)] != null;
             return false;
         }
 
